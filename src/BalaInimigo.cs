@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BalaInimigo : MonoBehaviour {
+
+	public virtual void Start () {
+	}
+
+	public virtual void Update () {
+	}
+
+	public virtual void OnCollisionEnter (   Collision collision   ){
+		Destroy(gameObject);
+	}
+
+	public virtual void OnBecameInvisible (){
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Final : MonoBehaviour {
+	public TextMesh obj1;
+	public TextMesh obj2;
+	public TextMesh obj3;
+
+	public virtual void Start () {
+	Missoes.objetivo3 = true;
+	
+	}
+
+	public virtual void Update () {
+	bool verdadeiro = true;
+	if(Missoes.objetivo1 == verdadeiro){
+		obj1.color = Color.green;
+	}
+	else{
+		obj1.color = Color.red;
+	}
+
+	if(Missoes.objetivo2 == verdadeiro){
+		obj2.color = Color.green;
+	}
+	else{
+		obj2.color = Color.red;
+	}
+
+	if(Missoes.objetivo3 == verdadeiro){
+		obj3.color = Color.green;
+	}
+	else{
+		obj3.color = Color.red;
+	}
+	
+	}
+}

@@ -1,0 +1,99 @@
+using UnityEngine;
+
+[System.Serializable]
+public class apache_movimento : MonoBehaviour
+{
+	public bool chkMovimento;
+	
+	public float rotacaoEmZ;
+	
+	public float rotacaoEmY;
+	
+	public float rotacaoMov;
+	
+	public float rotacaoEst;
+	
+	public Vector3 posHeli;
+    
+    /// <summary>
+    /// Defaults before the Inspector values are applied.
+    /// </summary>
+    public apache_movimento ( )
+	{
+		rotacaoMov = 20f;
+		rotacaoEst = 18f;
+		posHeli = new Vector3(0f, 0f, 0f);
+	}
+
+    // Use this for initialization
+	public virtual void  Start ( )
+	{
+		rotacaoEmY = 0;
+		rotacaoEmZ = 0;
+	}
+    
+    // Update is called once per frame
+    public virtual void  Update ( )
+	{
+		bool flag = true;
+		if (Input.GetKey (KeyCode.RightArrow) || Input.GetKey (KeyCode.LeftArrow))
+		{
+			if (Input.GetKey (KeyCode.RightArrow))
+			{
+				// Moves by a fixed amount each frame, not scaled by time.
+				posHeli.x += 1.5f;
+				// Facing turns from 180 toward 0 at 120 degrees a second while going right, and
+				// the other way going left.
+				if (rotacaoEmY > 0)
+				{
+					rotacaoEmY -= 120f * Time.deltaTime;
+					rotacaoEmY = Mathf.Clamp (rotacaoEmY, 0f, 180f);
+				}
+			}
+			if (Input.GetKey (KeyCode.LeftArrow))
+			{
+				posHeli.x += -1.5f;
+				if (rotacaoEmY < 180)
+				{
+					rotacaoEmY += 120f * Time.deltaTime;
+					rotacaoEmY = Mathf.Clamp (rotacaoEmY, 0f, 180f);
+				}
+			}
+			chkMovimento = true;
+		}
+		else
+		{
+			chkMovimento = false;
+		}
+		if (Input.GetKey (KeyCode.UpArrow))
+		{
+			posHeli.y += 0.8f;
+		}
+		if (Input.GetKey (KeyCode.DownArrow))
+		{
+			posHeli.y += -0.8f;
+		}
+		if (chkMovimento == flag)
+		{
+			// Tilts forward at up to 28 degrees while moving and levels out at rest; 20 and 18
+			// degrees a second.
+			rotacaoEmZ -= rotacaoMov * Time.deltaTime;
+			rotacaoEmZ = Mathf.Clamp (rotacaoEmZ, -28f, 0f);
+		}
+		else
+		{
+			rotacaoEmZ += rotacaoEst * Time.deltaTime;
+			rotacaoEmZ = Mathf.Clamp (rotacaoEmZ, -28f, 0f);
+		}
+		transform.eulerAngles = new Vector3(0f, rotacaoEmY, rotacaoEmZ);
+		// posHeli overwrites the position, so any physics or outside move is undone each frame.
+		transform.position = posHeli;
+		Debug.Log (chkMovimento);
+	}
+    
+    // Main scripts are obligated to have the following main method
+    public virtual void  Main ( )
+	{
+
+	}
+}
