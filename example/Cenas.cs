@@ -156,7 +156,6 @@ public static class Cenas
         Tigre(700, null, explosao);
         Tigre(620, missoes.Reforcos, explosao);
         GameObject tanque = Obj("Tanque", 870, 25);
-        tanque.transform.rotation = Quaternion.Euler(0, 180, 0);
         Sphere(tanque, 7).center = new Vector3(0, -10, 0);
         Tanque arma = tanque.AddComponent<Tanque>();
         arma.objMissil = missil;

@@ -29,7 +29,7 @@ public class Camera : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		if(GameObject.Find("ApacheJogador") != null || GameObject.Find("ApacheJogador(clone)")){
+		if(GameObject.Find("ApacheJogador") != null || GameObject.Find("ApacheJogador(Clone)")){
 			SegueJogador ();
 		}
 	}

@@ -39,6 +39,7 @@ public class Missoes : MonoBehaviour
     public virtual void Start ( )
 	{
 		objetivo3 = true;
+		objetivo1 = objetivo2 = destruidos = false;
 		// A missing key reads as 0 attempts.
 		tentativas = PlayerPrefs.GetInt ("tentativas");
 		tempo = 300f;

@@ -23,14 +23,13 @@ public class Tanque : MonoBehaviour {
 		
 				if(ControleJogador.posicaoJogador.x < posiTanque.x && Mathf.Abs(posiTanque.x - ControleJogador.posicaoJogador.x) < 300   ){
 					GameObject instanciaMissil = Instantiate(objMissil,transform.position,transform.rotation) as GameObject; 
-					// Both sides use the same force, so the missile always goes along local left
-					// with a slight lift.
+					// Each side pushes the missile along local x towards the player, with a slight lift.
 					instanciaMissil.rigidbody.AddRelativeForce(-5000, 200, 0);
 				}
 
 				else if(ControleJogador.posicaoJogador.x > posiTanque.x && Mathf.Abs(posiTanque.x - ControleJogador.posicaoJogador.x) < 300 ){
 					GameObject instanciaMissil = Instantiate(objMissil,transform.position,transform.rotation) as GameObject; 
-					instanciaMissil.rigidbody.AddRelativeForce(-5000, 200, 0);
+					instanciaMissil.rigidbody.AddRelativeForce(5000, 200, 0);
 				}
 			}
 		}

@@ -10,7 +10,6 @@ public class JogoTests
 {
     static void Cena(int level, int tentativas = 0)
     {
-        Missoes.destruidos = Missoes.objetivo1 = Missoes.objetivo2 = false;
         UFO.tempo = 0;
         PlayerPrefs.SetInt("tentativas", tentativas);
         Engine.BuildLevel = Cenas.Build;
@@ -101,6 +100,13 @@ public class JogoTests
         Jogo.Do("200 RightArrow");
         Assert.InRange(Jogador.position.y, 149, 151);
         Assert.InRange(Jogador.position.x, 999, 1001);
+
+        Engine.Load(2);
+        GameObject apache = GameObject.Find("ApacheJogador");
+        Object.Instantiate(apache, apache.transform.position, apache.transform.rotation);
+        apache.SetActive(false);
+        Jogo.Do("20 LeftArrow");
+        Assert.InRange(GameObject.Find("Camera").transform.position.x, 800, 899);
     }
 
     [Fact]
@@ -174,6 +180,10 @@ public class JogoTests
         Jogo.Do("60");
         Assert.True(tiger.velocity.x < 0);
         Assert.InRange(tiger.position.x, 750, 762);
+        ControleJogador controle = Get<ControleJogador>("ApacheJogador");
+        Move(Jogador, 845, 30);
+        Until(() => controle.shield < 100);
+        Assert.Equal(85, controle.shield);
     }
 
     [Fact]
@@ -197,15 +207,24 @@ public class JogoTests
         Jogo.Do("2");
         Assert.Equal(85, controle.shield);
 
+        Missoes missoes = Get<Missoes>("Missoes");
+        Object.Destroy(missoes.PredioF1);
+        Object.Destroy(missoes.PredioF2);
         controle.shield = 0;
         Jogo.Do("1");
         Assert.Null(GameObject.Find("ApacheJogador"));
         Assert.NotNull(GameObject.Find("ApacheDestruido(Clone)"));
         Assert.Equal(1, PlayerPrefs.GetInt("tentativas"));
         Jogo.Do("145");
-        Assert.Null(GameObject.Find("ApacheJogador"));
+        Assert.True(Missoes.objetivo1 && GameObject.Find("ApacheJogador") == null);
         Jogo.Do("10");
         Assert.Equal("1", Get<TextMesh>("Tentativas").text);
+        Assert.False(Missoes.objetivo1);
+        missoes = Get<Missoes>("Missoes");
+        Object.Destroy(missoes.PredioF1);
+        Object.Destroy(missoes.PredioF2);
+        Jogo.Do("2");
+        Assert.True(Missoes.objetivo1 && missoes.Volta.activeSelf);
     }
 
     [Fact]
