@@ -69,7 +69,7 @@ public static class Cenas
         mov.posicaoInicial = terreno.transform.position;
         terreno.AddComponent<Rigidbody>();
         Sphere(terreno, 1, true);
-        Sphere(Obj("FimTerreno", -100, -20), 1);
+        Sphere(Obj("FimTerreno", -4, -20), 1);
         Obj("Globo", 30, 10).AddComponent<RotacionaObjeto>();
         GameObject corpo = Obj("Corpo", -30, 10);
         corpo.AddComponent<Rigidbody>();

@@ -87,9 +87,9 @@ public class ControleJogador : MonoBehaviour {
 			Destroy((Rigidbody) GetComponent(typeof(Rigidbody)));
 
 			int NPCalc = 0;
-			Quaternion rotacaoAtual = transform.rotation;
+			Vector3 rotacaoAtual = transform.eulerAngles;
 			rotacaoAtual.z = NPCalc;
-			transform.rotation = rotacaoAtual;
+			transform.eulerAngles = rotacaoAtual;
 			UFOobj.SetActive(true);
 			Soltar.transform.DetachChildren();
 		}

@@ -24,9 +24,8 @@ public class GUIFunctions : MonoBehaviour
 		{
 			targetPosition = new Vector3(20, 0, 0);
 		}
-		// One SmoothDamp step per call, not a loop; reads world position but writes local
-		// position, so it moves only part way.
-		janela.transform.localPosition = Vector3.SmoothDamp(janela.transform.position, targetPosition, ref velocity, smoothTime);
+		// One SmoothDamp step per call, not a loop, so it moves only part way.
+		janela.transform.localPosition = Vector3.SmoothDamp(janela.transform.localPosition, targetPosition, ref velocity, smoothTime);
 		
 		if(ocorrencia == 0)
 		{

@@ -156,7 +156,21 @@ namespace UnityEngine
             set => localRotation = parent is null ? value.Normalized() : Quaternion.Inverse(parent.rotation) * value.Normalized();
         }
 
-        public Vector3 eulerAngles { set => rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        // Reads back the angles that Quaternion.Euler turns into this rotation, each from 0 to 360.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rotation;
+                double x = Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1));
+                double y = Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y));
+                double z = Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z));
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+            set => rotation = Quaternion.Euler(value.x, value.y, value.z);
+        }
+
+        static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 
