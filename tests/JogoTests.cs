@@ -70,16 +70,14 @@ public class JogoTests
     {
         Cena(1);
         TelaMissao tela = Get<TelaMissao>("TelaMissao");
-        Jogo.Do("1 Space");
-        Jogo.Do("240");
-        Assert.False(tela.objNext1.activeSelf);
-        Jogo.Do("20");
-        Assert.True(tela.objNext1.activeSelf);
-        Jogo.Do("1 Space");
-        Jogo.Do("240");
-        Assert.False(tela.objNext2.activeSelf);
-        Jogo.Do("20");
-        Assert.True(tela.objNext2.activeSelf);
+        foreach (GameObject next in new[] { tela.objNext1, tela.objNext2 })
+        {
+            Jogo.Do("1 Space");
+            Jogo.Do("240");
+            Assert.False(next.activeSelf);
+            Jogo.Do("20");
+            Assert.True(next.activeSelf);
+        }
         Jogo.Do("1 Space");
         Jogo.Do("45");
         Assert.Equal(1, Application.loadedLevel);

@@ -183,7 +183,7 @@ namespace UnityEngine
         {
             Vector3 d = target.position - position;
             double pitch = -Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)), yaw = Math.Atan2(d.x, d.z);
-            rotation = Quaternion.Euler((float)(pitch * 180 / Math.PI), (float)(yaw * 180 / Math.PI), 0);
+            rotation = Quaternion.Euler(Degrees(pitch), Degrees(yaw), 0);
         }
 
         public void DetachChildren()
