@@ -86,9 +86,8 @@ public class ControleJogador : MonoBehaviour {
 			// children are released.
 			Destroy((Rigidbody) GetComponent(typeof(Rigidbody)));
 
-			int NPCalc = 0;
 			Vector3 rotacaoAtual = transform.eulerAngles;
-			rotacaoAtual.z = NPCalc;
+			rotacaoAtual.z = 0;
 			transform.eulerAngles = rotacaoAtual;
 			UFOobj.SetActive(true);
 			Soltar.transform.DetachChildren();

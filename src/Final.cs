@@ -13,22 +13,21 @@ public class Final : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-	bool verdadeiro = true;
-	if(Missoes.objetivo1 == verdadeiro){
+	if(Missoes.objetivo1){
 		obj1.color = Color.green;
 	}
 	else{
 		obj1.color = Color.red;
 	}
 
-	if(Missoes.objetivo2 == verdadeiro){
+	if(Missoes.objetivo2){
 		obj2.color = Color.green;
 	}
 	else{
 		obj2.color = Color.red;
 	}
 
-	if(Missoes.objetivo3 == verdadeiro){
+	if(Missoes.objetivo3){
 		obj3.color = Color.green;
 	}
 	else{

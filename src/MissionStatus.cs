@@ -16,7 +16,6 @@ public class MissionStatus : GUIFunctions {
 	}
 
 	public virtual void Update () {
-	bool	verdadeiro = true;
 	// Failure only when no objective is complete; any one complete shows the success panel.
 	if(!Missoes.objetivo1 && !Missoes.objetivo2 && !Missoes.objetivo3){
 		guiTexto.text = "Mission Failed";
@@ -28,7 +27,7 @@ public class MissionStatus : GUIFunctions {
 		StartCoroutine(transicaoJanela(objStatus, objOptions, 0));
 		}
 
-	if(objOptions.activeInHierarchy == verdadeiro){
+	if(objOptions.activeInHierarchy){
 		// On success, Y loads scene 2 and N loads scene 0; on failure, Space loads scene 0.
 		if(Input.GetKeyDown(KeyCode.Y)){
 			Application.LoadLevel(2);
@@ -37,7 +36,7 @@ public class MissionStatus : GUIFunctions {
 			Application.LoadLevel(0);
 		}
 	}
-	else if(objNext.activeInHierarchy == verdadeiro){
+	else if(objNext.activeInHierarchy){
 		if(Input.GetKeyDown(KeyCode.Space)){
 			Application.LoadLevel(0);
 		}

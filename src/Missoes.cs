@@ -51,13 +51,12 @@ public class Missoes : MonoBehaviour
     // Update is called once per frame
     public virtual void Update ( )
 	{
-		bool flag = true;
 		if (GameObject.Find ("ApacheJogador") != null && ! (tempo < 0f))
 			textoTempo.text = string.Empty + tempo.ToString ("f2");
 		tempo -= Time.deltaTime;
 		textoTentativas.text = string.Empty + tentativas;
 		// destruidos makes this block run only once, after both factory buildings are gone.
-		if (PredioF1 == null && (PredioF2 == null && destruidos != flag))
+		if (PredioF1 == null && PredioF2 == null && !destruidos)
 		{
 			objetivo1 = true;
 			Volta.SetActive(true);

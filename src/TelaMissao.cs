@@ -26,7 +26,6 @@ public class TelaMissao : GUIFunctions
     // Update is called once per frame
     public virtual void  Update ( )
 	{
-		bool flag = true;
 		// Coroutines start again every frame while status stays the same.
 		if (object.Equals(status, 0))
 		{
@@ -51,13 +50,13 @@ public class TelaMissao : GUIFunctions
 			}
 		}
 		// Space counts only while the matching Next marker is active.
-		if (objNext1.activeSelf == flag && Input.GetKeyDown (KeyCode.Space))
+		if (objNext1.activeSelf && Input.GetKeyDown (KeyCode.Space))
 		{
 			status = 1;
 		}
 		else
 		{
-			if (objNext2.activeSelf == flag && Input.GetKeyDown (KeyCode.Space))
+			if (objNext2.activeSelf && Input.GetKeyDown (KeyCode.Space))
 			{
 				status = 2;
 			}

@@ -35,7 +35,6 @@ public class apache_movimento : MonoBehaviour
     // Update is called once per frame
     public virtual void  Update ( )
 	{
-		bool flag = true;
 		if (Input.GetKey (KeyCode.RightArrow) || Input.GetKey (KeyCode.LeftArrow))
 		{
 			if (Input.GetKey (KeyCode.RightArrow))
@@ -73,7 +72,7 @@ public class apache_movimento : MonoBehaviour
 		{
 			posHeli.y += -0.8f;
 		}
-		if (chkMovimento == flag)
+		if (chkMovimento)
 		{
 			// Tilts forward at up to 28 degrees while moving and levels out at rest; 20 and 18
 			// degrees a second.
