@@ -43,18 +43,17 @@ public class Missoes : MonoBehaviour
 		// A missing key reads as 0 attempts.
 		tentativas = PlayerPrefs.GetInt ("tentativas");
 		tempo = 300f;
-		textoTempo.text = string.Empty + tempo.ToString ("f2");
-		objetivo3 = true;
-		textoTentativas.text = string.Empty + tentativas;
+		textoTempo.text = tempo.ToString ("f2");
+		textoTentativas.text = tentativas.ToString ();
 	}
     
     // Update is called once per frame
     public virtual void Update ( )
 	{
-		if (GameObject.Find ("ApacheJogador") != null && ! (tempo < 0f))
-			textoTempo.text = string.Empty + tempo.ToString ("f2");
+		if (GameObject.Find ("ApacheJogador") != null && tempo >= 0f)
+			textoTempo.text = tempo.ToString ("f2");
 		tempo -= Time.deltaTime;
-		textoTentativas.text = string.Empty + tentativas;
+		textoTentativas.text = tentativas.ToString ();
 		// destruidos makes this block run only once, after both factory buildings are gone.
 		if (PredioF1 == null && PredioF2 == null && !destruidos)
 		{
@@ -74,10 +73,10 @@ public class Missoes : MonoBehaviour
 			destruidos = true;
 		}
 		// Time running out only changes scene when at least one attempt is stored.
-		if (tentativas > 0 && ! (tempo > 0))
+		if (tentativas > 0 && tempo <= 0)
 			Application.LoadLevel (3);
 		// Player x at or below 500 also leaves for scene 3.
-		if (! (ControleJogador.posicaoJogador.x > 500))
+		if (ControleJogador.posicaoJogador.x <= 500)
 			Application.LoadLevel (3);
 		// Once the player helicopter is gone, this schedules a restart every frame until the
 		// reload happens.

@@ -16,7 +16,7 @@ public class TerrenoMov : MonoBehaviour
     public virtual void Update()
     {
 		//Movimento
-		Terreno.transform.Translate(Vector3.left * (1 * Time.deltaTime));
+		Terreno.transform.Translate(Vector3.left * Time.deltaTime);
     }
     
     //quando colide, volta pra posicao inicial

@@ -20,14 +20,14 @@ public class UFO : MonoBehaviour {
 			
 			if(transform.position.y > 100){
 		
-				transform.Translate(0, (-1), 0);
+				transform.Translate(0, -1, 0);
 			}
 			else{	
 		
 				luz.intensity = 8;
 				// The player reads this; once it drops below zero the shield is zeroed and the
 				// timer is reset to 5.
-				UFO.tempo -= 1 * Time.deltaTime;
+				UFO.tempo -= Time.deltaTime;
 			}
 		}
 		else{
