@@ -84,7 +84,7 @@ public class ControleJogador : MonoBehaviour {
 		if(contagem <= 0){
 			// Removing the Rigidbody stops physics; the UFO object is then activated and Soltar's
 			// children are released.
-			Destroy((Rigidbody) GetComponent(typeof(Rigidbody)));
+			Destroy(rigidbody);
 
 			Vector3 rotacaoAtual = transform.eulerAngles;
 			rotacaoAtual.z = 0;

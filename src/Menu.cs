@@ -35,29 +35,28 @@ public class Menu : MonoBehaviour
 	/// Index 0 hides the highlight, 1 to 3 move it to the row of start, options or credits; any
 	/// other value leaves y at 0.
 	/// </summary>
-	public virtual void  MoveCursor ( object indice )
+	public virtual void  MoveCursor ( int indice )
 	{
 		float y = 0.0f;
-		// Equals boxes the int, so the caller must pass an int and not a long or float.
-		if (object.Equals(indice, 0))
+		if (indice == 0)
 			Selecao.SetActive(false);
 		else
 			Selecao.SetActive(true);
-		if (object.Equals(indice, 1))
+		if (indice == 1)
 		{
 			y = -60.98503f;
 		}
 		else
 		{
 			//gui_options
-			if (object.Equals(indice, 2))
+			if (indice == 2)
 			{
 				y = -61.9401f;
 			}
 			else
 			{
 				//gui_credits
-				if (object.Equals(indice, 3))
+				if (indice == 3)
 				{
 					y = -62.97201f;
 				}
@@ -74,19 +73,19 @@ public class Menu : MonoBehaviour
 		//gui_start
 		if (this.renderer.name == "gui_start")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteSelected;
+			GetComponent<SpriteRenderer>().sprite = SpriteSelected;
 			MoveCursor(1);
 		}
 		//gui_options
 		if (this.renderer.name == "gui_options")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteSelected;
+			GetComponent<SpriteRenderer>().sprite = SpriteSelected;
 			MoveCursor(2);
 		}
 		//gui_credits
 		if (this.renderer.name == "gui_credits")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteSelected;
+			GetComponent<SpriteRenderer>().sprite = SpriteSelected;
 			MoveCursor(3);
 		}
 	}
@@ -99,19 +98,19 @@ public class Menu : MonoBehaviour
 		//gui_start
 		if (this.renderer.name == "gui_start")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteFade;
+			GetComponent<SpriteRenderer>().sprite = SpriteFade;
 			MoveCursor(0);
 		}
 		//gui_options
 		if (this.renderer.name == "gui_options")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteFade;
+			GetComponent<SpriteRenderer>().sprite = SpriteFade;
 			MoveCursor(0);
 		}
 		//gui_credits
 		if (this.renderer.name == "gui_credits")
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = SpriteFade;
+			GetComponent<SpriteRenderer>().sprite = SpriteFade;
 			MoveCursor(0);
 		}
 	}

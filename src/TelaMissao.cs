@@ -7,7 +7,7 @@ public class TelaMissao : GUIFunctions
 	/// <summary>
 	/// 0 shows the first window, 1 the second, 2 closes the second and loads the next scene.
 	/// </summary>
-	object status;
+	int status;
 	
 	public GameObject Janela1;
 	
@@ -27,20 +27,20 @@ public class TelaMissao : GUIFunctions
     public virtual void  Update ( )
 	{
 		// Coroutines start again every frame while status stays the same.
-		if (object.Equals(status, 0))
+		if (status == 0)
 		{
 			StartCoroutine (transicaoJanela(Janela1, objNext1, 0));
 		}
 		else
 		{
-			if (object.Equals(status, 1))
+			if (status == 1)
 			{
 				StartCoroutine (transicaoJanela(Janela1, objNext1, 1));
 				StartCoroutine (transicaoJanela(Janela2, objNext2, 0));
 			}
 			else
 			{
-				if (object.Equals(status, 2))
+				if (status == 2)
 				{
 					StartCoroutine (transicaoJanela(Janela2, objNext2, 1));
 					// Started every frame while status is 2, so the load can be asked for more

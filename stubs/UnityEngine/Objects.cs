@@ -112,11 +112,11 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public Rigidbody rigidbody => gameObject.rigidbody;
         public Collider collider => gameObject.collider;
-        public AudioSource audio => (AudioSource)GetComponent(typeof(AudioSource));
-        public GUITexture guiTexture => (GUITexture)GetComponent(typeof(GUITexture));
-        public Renderer renderer => (Renderer)GetComponent(typeof(Renderer));
+        public AudioSource audio => GetComponent<AudioSource>();
+        public GUITexture guiTexture => GetComponent<GUITexture>();
+        public Renderer renderer => GetComponent<Renderer>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
+        public T GetComponent<T>() where T : Component => (T)gameObject.GetComponent(typeof(T));
     }
 
     public class Transform : Component
