@@ -25,10 +25,4 @@ public class Controle : MonoBehaviour
 		if (Input.GetKey (KeyCode.LeftArrow))//esquerda
 			rigidbody.AddForce (-50, 0, 0);
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-	{
-
-	}
 }

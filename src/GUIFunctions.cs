@@ -18,7 +18,7 @@ public class GUIFunctions : MonoBehaviour
 		Vector3 targetPosition;
 		if(ocorrencia == 0)
 		{
-			targetPosition = new Vector3(0, 0, 0);
+			targetPosition = Vector3.zero;
 		}
 		else
 		{

@@ -149,10 +149,4 @@ public class Menu : MonoBehaviour
 		w.SetActive(true);
 		Janela.SetActive(false);
 	}
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main ( )
-	{
-
-	}
 }

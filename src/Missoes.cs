@@ -88,9 +88,4 @@ public class Missoes : MonoBehaviour
 	{
 		Application.LoadLevel (Application.loadedLevel);
 	}
-
-    public virtual void Main()
-	{
-
-	}
 }

@@ -15,10 +15,4 @@ public class RotacionaObjeto : MonoBehaviour
 		//Rotacao suave
 		transform.Rotate(0.0f, 2.0f, 0.0f);
 	}
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void  Main ( )
-	{
-
-	}
 }

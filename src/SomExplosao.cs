@@ -14,10 +14,4 @@ public class SomExplosao : MonoBehaviour
     public virtual void Update()
 	{
 	}
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-	{
-
-	}
 }

@@ -25,10 +25,4 @@ public class TerrenoMov : MonoBehaviour
         // Each trigger hit snaps the terrain back to its start point, which makes the scroll loop.
         Terreno.transform.position = posicaoInicial;
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual  void Main()
-	{
-
-	}
 }

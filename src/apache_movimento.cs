@@ -9,21 +9,11 @@ public class apache_movimento : MonoBehaviour
 	
 	public float rotacaoEmY;
 	
-	public float rotacaoMov;
+	public float rotacaoMov = 20f;
 	
-	public float rotacaoEst;
+	public float rotacaoEst = 18f;
 	
-	public Vector3 posHeli;
-    
-    /// <summary>
-    /// Defaults before the Inspector values are applied.
-    /// </summary>
-    public apache_movimento ( )
-	{
-		rotacaoMov = 20f;
-		rotacaoEst = 18f;
-		posHeli = new Vector3(0f, 0f, 0f);
-	}
+	public Vector3 posHeli = Vector3.zero;
 
     // Use this for initialization
 	public virtual void  Start ( )
@@ -88,11 +78,5 @@ public class apache_movimento : MonoBehaviour
 		// posHeli overwrites the position, so any physics or outside move is undone each frame.
 		transform.position = posHeli;
 		Debug.Log (chkMovimento);
-	}
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void  Main ( )
-	{
-
 	}
 }

@@ -27,9 +27,4 @@ public class astronoSite : MonoBehaviour
 		if (vidaAstrono <= 0)
 			Destroy(this.gameObject);
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-    {
-    }
 }

@@ -27,9 +27,4 @@ public class fabrica : MonoBehaviour
 		if (vidaFabrica <= 0)
 			Destroy(this.gameObject);
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-    {
-    }
 }

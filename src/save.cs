@@ -18,9 +18,4 @@ public class save : MonoBehaviour
     public virtual void Update()
     {
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-    {
-    }
 }

@@ -28,9 +28,4 @@ public class torreRadio : MonoBehaviour
 		if (vidaRadio <= 0)
 			Destroy(this.gameObject);
     }
-    
-    // Main scripts are obligated to have the following main method
-    public virtual void Main()
-    {
-    }
 }
