@@ -25,13 +25,13 @@ public class Construcoes : MonoBehaviour {
 	}
 	}
 
-public virtual  void OnCollisionEnter ( Collision Collision ){
+public virtual  void OnCollisionEnter ( Collision collision ){
 
-	if(Collision.gameObject.tag == "TiroJogadorFog"){
+	if(collision.gameObject.tag == "TiroJogadorFog"){
 		vida -= 5;
 	}
 
-	if(Collision.gameObject.tag == "TiroJogadorGun"){
+	if(collision.gameObject.tag == "TiroJogadorGun"){
 		vida--;
 	}
 	}

@@ -17,11 +17,11 @@ public class fabrica : MonoBehaviour
     
     }
     
-    public virtual void OnCollisionEnter(Collision Collision)
+    public virtual void OnCollisionEnter(Collision collision)
     {
-         if (Collision.gameObject.tag == "TiroJogadorFog")
+         if (collision.gameObject.tag == "TiroJogadorFog")
 			vidaFabrica -= 10;
-		if (Collision.gameObject.tag == "TiroJogadorGun")
+		if (collision.gameObject.tag == "TiroJogadorGun")
 			vidaFabrica--;
 		// Health can go below zero; any value at or below 0 destroys.
 		if (vidaFabrica <= 0)

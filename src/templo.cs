@@ -17,11 +17,11 @@ public class templo : MonoBehaviour
     {
     }
     
-    public virtual void OnCollisionEnter(Collision Collision)
+    public virtual void OnCollisionEnter(Collision collision)
     {
-        if (Collision.gameObject.tag == "TiroJogadorFog")
+        if (collision.gameObject.tag == "TiroJogadorFog")
 			vidaIgreja -= 10;
-		if (Collision.gameObject.tag == "TiroJogadorGun")
+		if (collision.gameObject.tag == "TiroJogadorGun")
 			vidaIgreja--;
 		// Health can go below zero; any value at or below 0 destroys.
 		if (vidaIgreja <= 0)
