@@ -17,7 +17,7 @@ public class JogoTests
         Jogo.Do("1");
     }
 
-    static T Get<T>(string name) where T : Component => (T)GameObject.Find(name).GetComponent(typeof(T));
+    static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
     static Transform Jogador => GameObject.Find("ApacheJogador").transform;
 
@@ -268,7 +268,7 @@ public class JogoTests
         Assert.Equal(!torreAbatida, missoes.Reforcos.activeSelf);
         Assert.Equal(torreAbatida, Missoes.objetivo2);
 
-        Transform pontoFinal = ((Jeep)missoes.jeep.GetComponent(typeof(Jeep))).PontoFinal.transform;
+        Transform pontoFinal = Get<Jeep>("jeep").PontoFinal.transform;
         Jogo.Do("100");
         Assert.Equal(500, pontoFinal.position.x, 1);
         Vector3 jeep = missoes.jeep.transform.position;

@@ -78,8 +78,8 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
-        public Rigidbody rigidbody => (Rigidbody)GetComponent(typeof(Rigidbody));
-        public Collider collider => (Collider)GetComponent(typeof(Collider));
+        public Rigidbody rigidbody => GetComponent<Rigidbody>();
+        public Collider collider => GetComponent<Collider>();
 
         public void SetActive(bool value) => active = value;
 
@@ -90,7 +90,7 @@ namespace UnityEngine
             return c;
         }
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         public Component[] GetComponents(Type type) => components.Where(type.IsInstanceOfType).ToArray();
 
@@ -116,7 +116,7 @@ namespace UnityEngine
         public GUITexture guiTexture => GetComponent<GUITexture>();
         public Renderer renderer => GetComponent<Renderer>();
 
-        public T GetComponent<T>() where T : Component => (T)gameObject.GetComponent(typeof(T));
+        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class Transform : Component
